@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Harmony;
+using HarmonyLib;
 using StardewModdingAPI;
-using StardewModdingAPI.Events;
 using StardewValley;
 
 namespace BetterMixedSeeds
@@ -13,7 +12,7 @@ namespace BetterMixedSeeds
     {
         public override void Entry(IModHelper helper)
         {
-            HarmonyInstance harmony = HarmonyInstance.Create(this.ModManifest.UniqueID);
+            Harmony harmony = new Harmony(this.ModManifest.UniqueID);
 
             // The lookup depends on the exact name and on the method being public and static; if
             // either changes, it finds nothing to patch.
