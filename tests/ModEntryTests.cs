@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using BetterMixedSeeds;
@@ -17,15 +16,13 @@ public class ModEntryTests
     };
 
     // The loader loads a mod once; so do the tests.
-    private static readonly Lazy<bool> Loaded = new Lazy<bool>(() =>
+    static ModEntryTests()
     {
         new ModEntry { ModManifest = new Manifest { UniqueID = "BetterMixedSeeds" } }.Entry(new ModHelper());
-        return true;
-    });
+    }
 
     private static int[] Pick(string season, bool greenhouse, int count)
     {
-        _ = Loaded.Value;
         Game1.currentLocation = new GameLocation { IsGreenhouse = greenhouse };
         return Enumerable.Range(0, count).Select(_ => Crop.getRandomLowGradeCropForThisSeason(season)).ToArray();
     }
