@@ -123,7 +123,8 @@ namespace BetterMixedSeeds
                     break;
 
                 default:
-                    break;
+                    // any other season: the game's own method picks
+                    return true;
             }
 
             // Returning false skips the game's own method, so the value in __result is what the

@@ -46,6 +46,13 @@ public class ModEntryTests
     }
 
     [Fact]
+    public void Outdoors_OtherSeasonsLeaveTheGamesOwnPick()
+    {
+        // The game's stand-in picks -1.
+        Assert.Equal(-1, Pick("winter", false, 1)[0]);
+    }
+
+    [Fact]
     public void Greenhouse_PicksFromEverySeason()
     {
         int[] picks = Pick("spring", true, 500);
