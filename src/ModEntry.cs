@@ -97,8 +97,6 @@ namespace BetterMixedSeeds
                         if (spring.Value == "SPRING")
                             springCrops.Add(spring.Key);
                     }
-                    // Each new Random is seeded from the clock, so calls made very close together
-                    // may pick the same crop.
                     __result = springCrops[new Random().Next(springCrops.Count())];
                     break;
 
